@@ -1,0 +1,73 @@
+using UnityEngine;
+
+/// <summary>
+/// Shows one window at a time from Windows, looked up by GameObject name.
+/// </summary>
+public class ControllOrderActivatedObject : MonoBehaviour {
+    public GameObject[] Windows;
+    string[] WindowsNames;
+    int[] ActivedWindows;
+    int k = -1;
+
+    void Start () {
+        ActivedWindows = new int[Windows.Length];
+        string[] names = new string[Windows.Length];
+
+        for (int i = 0; i < Windows.Length; i++)
+            names[i] = Windows[i].name;
+
+    }
+
+    /// <summary>
+    /// Hides every window, then shows the first name match and pushes its index onto
+    /// ActivedWindows.
+    /// </summary>
+    public void ActiveObject(string nameObject)
+    {
+        DectiveAllObject();
+
+        for (int i = 0; i < Windows.Length; i++)
+        {
+            if (Windows[i].name == nameObject)
+            {
+                k++;
+                Windows[i].SetActive(true);
+                // k grows with each activation and is never bounded, so more activations than
+                // windows overflows the array.
+                ActivedWindows[k] = i;
+
+                break;
+            }
+
+        }       
+    }
+    /// <summary>
+    /// Hides all windows after popping; the previous window is not re-shown here.
+    /// </summary>
+    public void DeactiveObject(string nameObject)
+    {
+        for (int i = 0; i < Windows.Length; i++)
+        {
+            if (Windows[i].name == nameObject)
+            {              
+                Windows[i].SetActive(false);
+                k--;
+                DectiveAllObject();
+                break;
+            }
+
+        }       
+
+    }
+    void SortObject()
+    {
+        if (k >= 0)
+        Windows[ActivedWindows[k]].SetActive(true);
+    }
+    void DectiveAllObject()
+    {
+        for (int i = 0; i < Windows.Length; i++)
+            Windows[i].SetActive(false);
+    }
+
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+using UnityEngine.UI;
+
+/// <summary>
+/// Caches the attached Text; nothing in the shown code writes to it.
+/// </summary>
+public class DebugProfile : MonoBehaviour
+{
+	private Text debug;
+	
+	// Use this for initialization
+	void Start ()
+	{
+	    debug = transform.GetComponent<Text> ();
+	}
+	
+	// Update is called once per frame
+	void Update ()
+	{
+	    
+	}
+}

@@ -1,0 +1,36 @@
+using UnityEngine;
+using System.Collections.Generic;
+/// <summary>
+/// Fills target with one element per recent achievement in the logged-in profile and sizes it to
+/// fit.
+/// </summary>
+public class InstanceElement : MonoBehaviour
+{
+    public GameObject element;
+    public GameObject target;
+    public List<GameObject> ListAchviment;
+    public int size;
+    public void Achviment()
+    {
+
+        // size is not reset, so each call grows the height by the earlier count too.
+        ListAchviment = new List<GameObject>();
+        foreach (var achievement in UserManager_Login.instance.profileManager._profile.listLastAchievements)
+        {
+            GameObject instance = (GameObject)Instantiate(element, this.transform.position, transform.rotation);
+            instance.transform.parent = target.gameObject.transform;
+            instance.gameObject.GetComponentInChildren<UnityEngine.UI.Text>().text = achievement.name.ToString();
+
+            size++;
+        }
+        // Each entry gets 460 units of height: 3 achievements give 1380.
+        target.gameObject.GetComponent<RectTransform>().sizeDelta = new Vector2(0, 460 * size);
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+}

@@ -1,0 +1,19 @@
+using System;
+
+
+namespace SimpleJSON
+{
+	/// <summary>
+	/// Tags with fixed numbers; changing them breaks data already written with these values.
+	/// </summary>
+	public enum JSONBinaryTag
+	{
+		Array = 1,
+		Class = 2,
+		Value = 3,
+		IntValue = 4,
+		DoubleValue = 5,
+		BoolValue = 6,
+		FloatValue = 7,
+	}
+}
