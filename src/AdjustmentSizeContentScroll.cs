@@ -11,11 +11,11 @@ public class AdjustmentSizeContentScroll : MonoBehaviour {
 		
 		RectTransform[] childList = gameObject.GetComponentsInChildren<RectTransform>();
 		numberOfChild = childList.Length;
-		// With nine items per row, 20 children give 2 rows. GetComponentsInChildren also includes
-		// this object's own RectTransform.
+		// With nine items per row, 20 children fill 2 rows and a third is started for the rest.
+		// GetComponentsInChildren also includes this object's own RectTransform.
 		numberOfRow = numberOfChild/9;
 		
-		if(numberOfRow%9 > 0){
+		if(numberOfChild%9 > 0){
 			numberOfRow += 1;
 		}
 		

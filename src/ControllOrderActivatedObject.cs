@@ -42,7 +42,7 @@ public class ControllOrderActivatedObject : MonoBehaviour {
         }       
     }
     /// <summary>
-    /// Hides all windows after popping; the previous window is not re-shown here.
+    /// Hides all windows after popping, then shows the previous window again.
     /// </summary>
     public void DeactiveObject(string nameObject)
     {
@@ -53,6 +53,7 @@ public class ControllOrderActivatedObject : MonoBehaviour {
                 Windows[i].SetActive(false);
                 k--;
                 DectiveAllObject();
+                SortObject();
                 break;
             }
 
