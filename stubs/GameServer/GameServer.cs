@@ -16,7 +16,7 @@ public sealed class GameServer : IDisposable
 	readonly WebApplication app;
 	readonly JsonNode data = JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "players.json")));
 
-	public string Address => app.Urls.First();
+	string Address => app.Urls.First();
 
 	GameServer()
 	{

@@ -84,7 +84,7 @@ namespace UnityEngine
 		readonly Task request;
 		public string error { get; private set; }
 		public string data { get; private set; }
-		public bool isDone => request.IsCompleted;
+		internal bool isDone => request.IsCompleted;
 
 		public WWW(string url) { request = Get(url); }
 

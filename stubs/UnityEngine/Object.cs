@@ -23,11 +23,7 @@ namespace UnityEngine
 		public override bool Equals(object o) => o is Object other && this == other;
 		public override int GetHashCode() => base.GetHashCode();
 
-		public static void Destroy(Object obj)
-		{
-			if (obj is GameObject go) go.DestroyTree();
-			else if (obj is Component c) { c.destroyed = true; c.gameObject.components.Remove(c); }
-		}
+		public static void Destroy(Object obj) => ((GameObject)obj).DestroyTree();
 
 		public static void DontDestroyOnLoad(Object target) { }
 
@@ -54,7 +50,6 @@ namespace UnityEngine
 			// An object made for the UI gets a RectTransform as its transform.
 			Attach(components.Contains(typeof(RectTransform)) ? new RectTransform() : new Transform());
 			scene.Add(this);
-			foreach (Type t in components.Where(t => t != typeof(RectTransform))) AddComponent(t);
 		}
 
 		public Transform transform => (Transform)components[0];
@@ -65,11 +60,11 @@ namespace UnityEngine
 
 		void Attach(Component c) { c.gameObject = this; components.Add(c); }
 
-		public Component AddComponent(Type type)
+		public T AddComponent<T>() where T : Component
 		{
-			Component c = (Component)Activator.CreateInstance(type);
+			T c = Activator.CreateInstance<T>();
 			// The loader gives serialized arrays, lists and strings their empty value.
-			foreach (FieldInfo f in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+			foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
 			{
 				if ((!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) || f.GetValue(c) != null) continue;
 				if (f.FieldType == typeof(string)) f.SetValue(c, "");
@@ -79,7 +74,6 @@ namespace UnityEngine
 			Attach(c);
 			return c;
 		}
-		public T AddComponent<T>() where T : Component => (T)AddComponent(typeof(T));
 
 		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
 		public T GetComponentInChildren<T>() => GetComponentsInChildren<T>().FirstOrDefault();
