@@ -13,6 +13,15 @@ public class MinigameTests : Scene
 		return (root, game.postGameOverActivate[0], game.postGameOverDeactivate[0]);
 	}
 
+	// A figure the player drags: a sprite with a collider of its size.
+	static T Figure<T>(string name, GameObject parent, float x = 0, float y = 0) where T : Component
+	{
+		T figure = Add<T>(name, parent, x, y);
+		figure.gameObject.AddComponent<SpriteRenderer>();
+		figure.gameObject.AddComponent<Collider2D>();
+		return figure;
+	}
+
 	[Fact]
 	public void SliderVersionWeighsAndMeasures()
 	{
@@ -21,15 +30,11 @@ public class MinigameTests : Scene
 		var (root, shown, hidden) = Finish(game);
 		GameObject balanca = Obj("Balanca", game.gameObject);
 		balanca.AddComponent<SpriteRenderer>().size = new Vector3(10, 1, 0);
-		MedidorAntropometria peso = Add<MedidorAntropometria>("Medidor", balanca);
-		peso.gameObject.AddComponent<SpriteRenderer>();
-		peso.gameObject.AddComponent<Collider2D>();
+		MedidorAntropometria peso = Figure<MedidorAntropometria>("Medidor", balanca);
 		peso.weightUI = Add<Text>("Peso");
 		peso.balanca = Obj("Braco").transform;
 		peso.resultWindow = Obj("Resultado", active: false);
-		MedidorAltura altura = Add<MedidorAltura>("Indicador", Obj("Barra", game.gameObject), 20, 0);
-		altura.gameObject.AddComponent<SpriteRenderer>();
-		altura.gameObject.AddComponent<Collider2D>();
+		MedidorAltura altura = Figure<MedidorAltura>("Indicador", Obj("Barra", game.gameObject), 20, 0);
 		altura.heightUI = Add<Text>("Altura");
 
 		Drag(0, 0, 0, 0); // released at 56.5 kg
@@ -64,14 +69,10 @@ public class MinigameTests : Scene
 		GameObject pesoBox = Obj("Peso", game.gameObject);
 		Obj("Balanca", pesoBox).AddComponent<SpriteRenderer>().size = new Vector3(10, 1, 0);
 		Obj("Alvo", pesoBox, 3, 0).AddComponent<Collider2D>();
-		MinigamePeso peso = Add<MinigamePeso>("Medidor", pesoBox);
-		peso.gameObject.AddComponent<SpriteRenderer>();
-		peso.gameObject.AddComponent<Collider2D>();
+		MinigamePeso peso = Figure<MinigamePeso>("Medidor", pesoBox);
 		GameObject alturaBox = Obj("Altura", game.gameObject, 0, 20);
 		Obj("Alvo", alturaBox, 0, 23).AddComponent<Collider2D>();
-		MinigameAltura altura = Add<MinigameAltura>("Medidor", alturaBox, 0, 20);
-		altura.gameObject.AddComponent<SpriteRenderer>();
-		altura.gameObject.AddComponent<Collider2D>();
+		MinigameAltura altura = Figure<MinigameAltura>("Medidor", alturaBox, 0, 20);
 		altura.minY = 15;
 		altura.maxY = 30;
 
