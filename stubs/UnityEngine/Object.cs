@@ -7,7 +7,6 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-	[AttributeUsage(AttributeTargets.Field)] public class SerializeField : Attribute { }
 	[AttributeUsage(AttributeTargets.Field)] public class HideInInspector : Attribute { }
 
 	public class Object
@@ -63,10 +62,10 @@ namespace UnityEngine
 		public T AddComponent<T>() where T : Component
 		{
 			T c = Activator.CreateInstance<T>();
-			// The loader gives serialized arrays, lists and strings their empty value.
-			foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+			// The loader gives public arrays, lists and strings their empty value.
+			foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Instance | BindingFlags.Public))
 			{
-				if ((!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) || f.GetValue(c) != null) continue;
+				if (f.GetValue(c) != null) continue;
 				if (f.FieldType == typeof(string)) f.SetValue(c, "");
 				else if (f.FieldType.IsArray) f.SetValue(c, Array.CreateInstance(f.FieldType.GetElementType(), 0));
 				else if (f.FieldType.IsGenericType && f.FieldType.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(f.FieldType));
