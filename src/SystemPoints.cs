@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// O sistema de pontos do jogo (singleton): keeps the game's point total.
+/// The game's point system (singleton): keeps the game's point total.
 /// </summary>
 public class SystemPoints : MonoBehaviour {
 

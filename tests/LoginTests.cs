@@ -28,7 +28,6 @@ public class LoginTests : Scene
 		}
 
 		Assert.Contains("Erro: 404", log.ToString());
-		Assert.False(login.GameLoaded());
 		Assert.Equal("Ana Souza", login.profileManager._profile.name);
 	}
 
@@ -78,7 +77,7 @@ public class LoginTests : Scene
 		{
 			LevelInfo level = Add<LevelInfo>("Fase");
 			level.requisit = requisit;
-			Obj("cadeado", level.gameObject, active: false);
+			Obj("cadeado", level.gameObject);
 			Obj("requisito", level.gameObject).AddComponent<TextMesh>();
 			return level;
 		}

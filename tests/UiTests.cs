@@ -176,19 +176,22 @@ public class UiTests : Scene
 		events.mouseOver = Add<AudioSource>("Sobre");
 		AudioTurn turn = Add<AudioTurn>("Ouvinte");
 		AudioListener listener = turn.gameObject.AddComponent<AudioListener>();
+		listener.enabled = false;
 		Frames();
 
 		controller.setMouseOver();
 		Assert.Same(controller.mouseOverEffect, source.clip);
 		Assert.True(source.isPlaying);
+		controller._audioSource = source = Add<AudioSource>("Som do clique");
 		controller.setMouseClick();
 		Assert.Same(controller.mouseClick, source.clip);
+		Assert.True(source.isPlaying);
 		events.playClick();
 		Assert.Equal((true, false), (events.mouseClick.isPlaying, events.mouseOver.isPlaying));
 		turn.TurnOnOff();
-		Assert.False(listener.enabled);
-		turn.TurnOnOff();
 		Assert.True(listener.enabled);
+		turn.TurnOnOff();
+		Assert.False(listener.enabled);
 	}
 
 	[Fact]
@@ -248,6 +251,8 @@ public class UiTests : Scene
 
 		setBool.Click("Aberto");
 		Assert.True(animator.GetBool("Aberto"));
+		setBool.Click("Aberto");
+		Assert.False(animator.GetBool("Aberto"));
 		setTrigger.Click();
 		Frames(1, 0.5f);
 		Assert.False(animator.GetBool("Fechar"));
@@ -262,10 +267,10 @@ public class UiTests : Scene
 		Transform first = Obj("1", list).transform, second = Obj("2", list).transform, third = Obj("3", list).transform;
 		LayerHandler layers = new LayerHandler();
 		layers.MoveInHierarchy(first, 1);
-		Assert.Equal(new[] { second, first, third }, new[] { list.transform.GetChild(0), list.transform.GetChild(1), list.transform.GetChild(2) });
+		Assert.Equal(new[] { "2", "1", "3" }, new[] { list.transform.GetChild(0).name, list.transform.GetChild(1).name, list.transform.GetChild(2).name });
 		layers.MoveTop(third);
 		layers.MoveBottom(second);
-		Assert.Equal(new[] { third, first, second }, new[] { list.transform.GetChild(0), list.transform.GetChild(1), list.transform.GetChild(2) });
+		Assert.Equal(new[] { "3", "1", "2" }, new[] { list.transform.GetChild(0).name, list.transform.GetChild(1).name, list.transform.GetChild(2).name });
 	}
 
 	[Fact]
