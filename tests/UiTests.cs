@@ -176,7 +176,6 @@ public class UiTests : Scene
 		events.mouseOver = Add<AudioSource>("Sobre");
 		AudioTurn turn = Add<AudioTurn>("Ouvinte");
 		AudioListener listener = turn.gameObject.AddComponent<AudioListener>();
-		listener.enabled = false;
 		Frames();
 
 		controller.setMouseOver();
@@ -189,9 +188,9 @@ public class UiTests : Scene
 		events.playClick();
 		Assert.Equal((true, false), (events.mouseClick.isPlaying, events.mouseOver.isPlaying));
 		turn.TurnOnOff();
-		Assert.True(listener.enabled);
-		turn.TurnOnOff();
 		Assert.False(listener.enabled);
+		turn.TurnOnOff();
+		Assert.True(listener.enabled);
 	}
 
 	[Fact]
