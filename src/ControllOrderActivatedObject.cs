@@ -32,8 +32,9 @@ public class ControllOrderActivatedObject : MonoBehaviour {
             {
                 k++;
                 Windows[i].SetActive(true);
-                // k grows with each activation and is never bounded, so more activations than
-                // windows overflows the array.
+                // More activations than windows grow the history.
+                if (k == ActivedWindows.Length)
+                    System.Array.Resize(ref ActivedWindows, k + 1);
                 ActivedWindows[k] = i;
 
                 break;
@@ -51,7 +52,8 @@ public class ControllOrderActivatedObject : MonoBehaviour {
             if (Windows[i].name == nameObject)
             {              
                 Windows[i].SetActive(false);
-                k--;
+                if (k >= 0)
+                    k--;
                 DectiveAllObject();
                 SortObject();
                 break;

@@ -71,10 +71,8 @@ public class GroupPoints : MonoBehaviour
             // A pontuação assinalará a soma do points atribuidos as opcoes checadas
             foreach (GameObject obj in answer)
             {
-                // Integer division: with totalWeight 7, 1500 / 7 is 214, so full weight yields
-                // 1498, not 1500.
                 if (obj.GetComponent<OptionCheck>().check)
-                    potuationTotal += 1500 / totalWeight * obj.GetComponent<ScoreInfo>().weight;
+                    potuationTotal += 1500f / totalWeight * obj.GetComponent<ScoreInfo>().weight;
             }
             Debug.Log("pontuation: " + potuationTotal);
             if (potuationTotal == 1499)

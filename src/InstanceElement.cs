@@ -13,13 +13,17 @@ public class InstanceElement : MonoBehaviour
     public void Achviment()
     {
 
-        // size is not reset, so each call grows the height by the earlier count too.
+        // The entries of an earlier call are replaced, not added to.
+        foreach (GameObject old in ListAchviment)
+            Destroy(old);
         ListAchviment = new List<GameObject>();
+        size = 0;
         foreach (var achievement in UserManager_Login.instance.profileManager._profile.listLastAchievements)
         {
             GameObject instance = (GameObject)Instantiate(element, this.transform.position, transform.rotation);
             instance.transform.parent = target.gameObject.transform;
             instance.gameObject.GetComponentInChildren<UnityEngine.UI.Text>().text = achievement.name.ToString();
+            ListAchviment.Add(instance);
 
             size++;
         }

@@ -53,9 +53,9 @@ public class MedidorAltura : MonoBehaviour {
 			displacement = mousePosition.y;
 
 			//Evita que a altura possa ser colocada em uma posição fora da barra
-			if(displacement + displacementCenter < minY){
+			if(displacement < minY){
 				draggedObj.transform.position = new Vector3(draggedObj.transform.position.x,minY - sizeMedidor,draggedObj.transform.position.z);
-			}else if(displacement + displacementCenter > maxY){
+			}else if(displacement > maxY){
 				draggedObj.transform.position = new Vector3(draggedObj.transform.position.x,maxY - sizeMedidor,draggedObj.transform.position.z);
 			}else{
 				draggedObj.transform.Translate(Vector3.up * displacementCenter);

@@ -14,7 +14,7 @@ public class ProfileManager : MonoBehaviour {
 	public void LoadProfile() {
 		UserManager_Login login = GetComponent<UserManager_Login>();
 
-		// Called again once the answer has come.
+		// Nothing to read before the answer has come.
 		if (!login.GetProfileStatus()) {
 			return;
 		}

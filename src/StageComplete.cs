@@ -6,8 +6,8 @@ public class StageComplete : Achievement {
 
 	private int stageId;
 
-	public StageComplete (){
-		
+	public StageComplete (int stageId = 0){
+		this.stageId = stageId;
 	}
 	
 	/// <summary>

@@ -60,9 +60,8 @@ public class UserManager_Login : MonoBehaviour
 
 		public void LoginSuccess()
         {
+            // ProfileRequest raises OnProfileAuthenticated once the profile has come.
             GetProfileFromServer();
-
-			OnProfileAuthenticated();
         }
 
     public void GetProfileFromServer()

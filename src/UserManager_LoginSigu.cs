@@ -24,9 +24,9 @@ public class WebService : MonoBehaviour
         foreach (KeyValuePair<string, JSONValue> param in parameters)
         {
             if (index > 0)
-                paramURL += "&" + param.Key + "=" + param.Value.Str;
+                paramURL += "&" + param.Key + "=" + System.Uri.EscapeDataString(param.Value.Str);
             else
-                paramURL += param.Key + "=" + param.Value.Str;
+                paramURL += param.Key + "=" + System.Uri.EscapeDataString(param.Value.Str);
 
             index++;
         }

@@ -12,7 +12,7 @@ public class switchOnOff : MonoBehaviour {
         foreach(GameObject pnl in painel) {
             // Each panel flips from its own current state, so panels starting in different states
             // stay opposite.
-            pnl.SetActive(!pnl.activeInHierarchy);
+            pnl.SetActive(!pnl.activeSelf);
         }
     }
 }

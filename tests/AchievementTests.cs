@@ -33,6 +33,8 @@ public class AchievementTests : Scene
 		Assert.False(stage.isComplete);
 		Assert.True(stage.Validate(0));
 		Assert.True(stage.isComplete);
+		Assert.False(new StageComplete(3).Validate(0));
+		Assert.True(new StageComplete(3).Validate(3));
 	}
 
 	[Fact]
@@ -44,6 +46,7 @@ public class AchievementTests : Scene
 		list.element = Obj("Elemento");
 		Add<Text>("Nome", list.element);
 		list.Achviment();
+		list.Achviment(); // the panel opened again
 
 		Assert.Equal(2, list.target.transform.childCount);
 		Assert.Equal("Primeiro caso", list.target.transform.GetChild(0).GetComponentInChildren<Text>().text);

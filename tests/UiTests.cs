@@ -146,6 +146,15 @@ public class UiTests : Scene
 		Assert.Equal((false, true), (a.activeSelf, b.activeSelf));
 		windows.DeactiveObject("B");
 		Assert.Equal((true, false), (a.activeSelf, b.activeSelf));
+		windows.ActiveObject("B");
+		windows.ActiveObject("A"); // more openings than windows
+		windows.DeactiveObject("A");
+		Assert.Equal((false, true), (a.activeSelf, b.activeSelf));
+		windows.DeactiveObject("B");
+		windows.DeactiveObject("A");
+		windows.DeactiveObject("A"); // closed once more
+		windows.ActiveObject("B");
+		Assert.True(b.activeSelf);
 
 		panels.Swicth();
 		Assert.Equal((false, true), (panels.painel[0].activeSelf, panels.painel[1].activeSelf));
@@ -301,6 +310,8 @@ public class UiTests : Scene
 		InputField user = Add<InputField>("Usuario"), password = Add<InputField>("Senha");
 		user.selectOnDown = password;
 		Add<LoginFields>("Login");
+		Frames();
+		Engine.PressKey(KeyCode.Tab); // nothing selected yet
 		Frames();
 		system.SetSelectedGameObject(user.gameObject, null);
 
