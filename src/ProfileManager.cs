@@ -14,11 +14,6 @@ public class ProfileManager : MonoBehaviour {
 	public void LoadProfile() {
 		UserManager_Login login = GetComponent<UserManager_Login>();
 
-		// Nothing to read before the answer has come.
-		if (!login.GetProfileStatus()) {
-			return;
-		}
-
 		var json = SimpleJSON.JSON.Parse(login.GetUserProfile())["message"];
 
 		_profile = new Profile();
