@@ -11,10 +11,10 @@ public class ControllOrderActivatedObject : MonoBehaviour {
 
     void Start () {
         ActivedWindows = new int[Windows.Length];
-        string[] names = new string[Windows.Length];
+        WindowsNames = new string[Windows.Length];
 
         for (int i = 0; i < Windows.Length; i++)
-            names[i] = Windows[i].name;
+            WindowsNames[i] = Windows[i].name;
 
     }
 
@@ -24,7 +24,7 @@ public class ControllOrderActivatedObject : MonoBehaviour {
     /// </summary>
     public void ActiveObject(string nameObject)
     {
-        DectiveAllObject();
+        DeactiveAllObject();
 
         for (int i = 0; i < Windows.Length; i++)
         {
@@ -54,20 +54,20 @@ public class ControllOrderActivatedObject : MonoBehaviour {
                 Windows[i].SetActive(false);
                 if (k >= 0)
                     k--;
-                DectiveAllObject();
-                SortObject();
+                DeactiveAllObject();
+                ShowPreviousObject();
                 break;
             }
 
         }       
 
     }
-    void SortObject()
+    void ShowPreviousObject()
     {
         if (k >= 0)
         Windows[ActivedWindows[k]].SetActive(true);
     }
-    void DectiveAllObject()
+    void DeactiveAllObject()
     {
         for (int i = 0; i < Windows.Length; i++)
             Windows[i].SetActive(false);
