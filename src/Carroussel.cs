@@ -34,8 +34,8 @@ public class Carroussel : MonoBehaviour {
             // These steps run on every loop pass; the label and buttons end up reflecting the
             // final count.
             totalElements = elements.Count;
-            btnClockwise = transform.parent.FindChild("Controls/BtnRight").GetComponent<Button>(); ;
-            btnAntiClockwise = transform.parent.FindChild("Controls/BtnLeft").GetComponent<Button>(); ;
+            btnClockwise = transform.parent.FindChild("Controls/BtnRight").GetComponent<Button>();
+            btnAntiClockwise = transform.parent.FindChild("Controls/BtnLeft").GetComponent<Button>();
             btnAntiClockwise.interactable = false;
             if (elements.Count>1)
             btnClockwise.interactable = true;

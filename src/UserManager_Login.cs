@@ -39,8 +39,8 @@ public class UserManager_Login : MonoBehaviour
         profileManager = GetComponent<ProfileManager>();
 
         //subscribe profileloader and windowfilluser to user_profile_received
-        OnProfileAuthenticated += profileManager.LoadProfile; ;
-        OnProfileAuthenticated += profileManager.FillUserWindow; ;
+        OnProfileAuthenticated += profileManager.LoadProfile;
+        OnProfileAuthenticated += profileManager.FillUserWindow;
 
         //keeping this instance
         if (instance == null)
