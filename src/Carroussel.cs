@@ -22,14 +22,14 @@ public class Carroussel : MonoBehaviour {
         // return null and throws.
         for (int i = 0; i < this.transform.childCount; i++)
         {
-            GameObject childTeste = this.transform.FindChild("Result" + (i + 1).ToString()).gameObject;
-            if (childTeste.activeInHierarchy)
+            GameObject child = this.transform.FindChild("Result" + (i + 1).ToString()).gameObject;
+            if (child.activeInHierarchy)
             {
-                elements.Add(childTeste);
+                elements.Add(child);
                 // Only the first active result stays visible; the rest are hidden and shown by
                 // rolling.
                 if (elements.Count!=1)
-                childTeste.SetActive(false);
+                child.SetActive(false);
             }
             // These steps run on every loop pass; the label and buttons end up reflecting the
             // final count.
