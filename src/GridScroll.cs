@@ -44,9 +44,9 @@ public class GridScroll : MonoBehaviour {
         {
             // nPages holds the last page index: 10 exams at 4 per screen gives 2, exactly 8 at 4
             // gives 1.
-            float aux = (float)nExams / (float)maxExamsPerScreen;
-            int aux2 = nExams / maxExamsPerScreen;
-            nPages = (aux - aux2 > 0) ? aux2: aux2 - 1;
+            float screens = (float)nExams / maxExamsPerScreen;
+            int fullScreens = nExams / maxExamsPerScreen;
+            nPages = (screens - fullScreens > 0) ? fullScreens: fullScreens - 1;
             actualPage = 0;
             backBtn.gameObject.SetActive(true);
             forwardBtn.gameObject.SetActive(true);
