@@ -24,7 +24,7 @@ public class FeedbackClinical : MonoBehaviour {
 
 	public void CalculatePoints()
 	{
-		int valores = 0, anterior = 0;
+		int valores = 0, resultPoints = 0;
 		results = new GameObject[this.transform.Find("Results").childCount];
 		scoreInfo = new ScoreInfo[this.transform.Find("Results").childCount];
 		// Children must be named Result1 to ResultN with no gaps.
@@ -46,23 +46,23 @@ public class FeedbackClinical : MonoBehaviour {
 				// Hidden outcomes score nothing.
 				if (results[i].activeSelf)
 				{
-					anterior = unitaryValue * weights[i]; 
-					this.gameObject.GetComponent<Acumulator>().setSum(anterior);
-					valores = valores + anterior;
-					results[i].transform.FindChild("picPoints/Text").GetComponent<Text>().text =anterior.ToString()+" pontos";
-						Debug.Log ("Points Pos => " + anterior.ToString());
+					resultPoints = unitaryValue * weights[i]; 
+					this.gameObject.GetComponent<Acumulator>().setSum(resultPoints);
+					valores = valores + resultPoints;
+					results[i].transform.FindChild("picPoints/Text").GetComponent<Text>().text =resultPoints.ToString()+" pontos";
+						Debug.Log ("Points Pos => " + resultPoints.ToString());
 				}
 			}
 			else
 			{
 				if (results[i].activeSelf)
 				{
-					anterior = unitaryValue * weights[i];
-					valores = valores + anterior; 
-					this.gameObject.GetComponent<Acumulator>().setSum(anterior);
-					results[i].transform.FindChild("picPoints/Text").GetComponent<Text>().text = anterior.ToString() + " pontos";
+					resultPoints = unitaryValue * weights[i];
+					valores = valores + resultPoints; 
+					this.gameObject.GetComponent<Acumulator>().setSum(resultPoints);
+					results[i].transform.FindChild("picPoints/Text").GetComponent<Text>().text = resultPoints.ToString() + " pontos";
 					results[i].transform.FindChild("picPoints/Text").GetComponent<Text>().color = Color.red;
-					Debug.Log ("Points Neg => " + anterior.ToString());
+					Debug.Log ("Points Neg => " + resultPoints.ToString());
 
 				}
 			}
