@@ -7,10 +7,10 @@ public class WaitAMoment : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        StartCoroutine(TestCoroutine());
+        StartCoroutine(ActivateAfterASecond());
     }
 
-    IEnumerator TestCoroutine()
+    IEnumerator ActivateAfterASecond()
     {
         yield return new WaitForSeconds(1);
 
