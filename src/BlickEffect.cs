@@ -14,7 +14,7 @@ public class BlickEffect : MonoBehaviour
     public GameObject image2;
     bool canBlink = true;
 
-    void sphere_blink()
+    void Blink()
     {
         // The next toggle is scheduled from the current time, so frame hitches delay it rather
         // than bunch toggles.
@@ -30,7 +30,7 @@ public class BlickEffect : MonoBehaviour
     void Update()
     {
         if(canBlink)
-        sphere_blink();   
+        Blink();   
     }
     /// <summary>
     /// Needs a collider on this object to get mouse enter and exit events.
