@@ -3,7 +3,7 @@ using UnityEngine;
 public class Interactable : MonoBehaviour {
 
 	public int maxExams;
-	int i;
+	int clicks;
 
 	/// <summary>
 	/// Counts each call; the button is disabled once the count reaches maxExams, so maxExams of 0
@@ -11,9 +11,9 @@ public class Interactable : MonoBehaviour {
 	/// </summary>
 	public void checkMax(){
 
-		i++;
+		clicks++;
 
-		if (i >= maxExams) {
+		if (clicks >= maxExams) {
 			this.GetComponent<UnityEngine.UI.Button>().interactable = false;
 		}
 
