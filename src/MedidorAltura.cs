@@ -44,18 +44,18 @@ public class MedidorAltura : MonoBehaviour {
 	void Update () {
 		if(isDragging){
 			
-			float displacement;
+			float pointerY;
 			
 			//Calcula em que ponto a altura colocada está em relação ao tamanho da barra
 			Vector3 mousePosition = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 			// Measured from the indicator's top edge (centre plus half-height).
 			float displacementCenter = mousePosition.y - (draggedObj.transform.position.y+sizeMedidor);
-			displacement = mousePosition.y;
+			pointerY = mousePosition.y;
 
 			//Evita que a altura possa ser colocada em uma posição fora da barra
-			if(displacement < minY){
+			if(pointerY < minY){
 				draggedObj.transform.position = new Vector3(draggedObj.transform.position.x,minY - sizeMedidor,draggedObj.transform.position.z);
-			}else if(displacement > maxY){
+			}else if(pointerY > maxY){
 				draggedObj.transform.position = new Vector3(draggedObj.transform.position.x,maxY - sizeMedidor,draggedObj.transform.position.z);
 			}else{
 				draggedObj.transform.Translate(Vector3.up * displacementCenter);
