@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Caches the attached Text; nothing in the shown code writes to it.
+/// Caches the attached Text; nothing here writes to it.
 /// </summary>
 public class DebugProfile : MonoBehaviour
 {
