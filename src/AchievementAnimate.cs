@@ -20,7 +20,7 @@ public class AchievementAnimate : MonoBehaviour {
 		// is shown at a time.
 		if(AchievementManager.instance.achievementStack.Count > 0 && AchievementManager.instance.achievAnimator.enabled && !AchievementManager.instance.achievText.enabled) {
 			
-			Profile.Achievement achiev = new Profile.Achievement ();
+			Profile.Achievement achiev;
 
 			// The list is used as a stack: the last queued medal is shown first. A null entry at
 			// the top is left in place and blocks later ones.
